@@ -57,7 +57,7 @@ namespace UnityEngine
             Transform found = null;
             foreach (string part in name.Split('/'))
             {
-                found = (found == null ? Transform.roots : found.children).FirstOrDefault(t => t.gameObject.name == part);
+                found = found == null ? Transform.roots.FirstOrDefault(t => t.gameObject.name == part) : found.Find(part);
                 if (found == null || !found.gameObject.activeSelf)
                     return null;
             }
@@ -75,7 +75,7 @@ namespace UnityEngine
     public class Transform : Component
     {
         internal static readonly List<Transform> roots = new List<Transform>();
-        internal readonly List<Transform> children = new List<Transform>();
+        readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
         public Vector3 localPosition;
         public Vector3 localEulerAngles;
@@ -94,6 +94,11 @@ namespace UnityEngine
                 (value == null ? roots : value.children).Add(this);
             }
         }
+
+        /// <summary>
+        /// Finds a child by name, whether it is active or not.
+        /// </summary>
+        public Transform Find(string n) => children.FirstOrDefault(t => t.gameObject.name == n);
     }
 
     public class MeshRenderer : Component
