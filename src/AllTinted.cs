@@ -74,12 +74,12 @@ namespace AllTinted
             WindowLMR.materials = newMaterials;
             WindowRMR.materials = newMaterials;                                                 //Set all materials
             MeshRenderer WindshieldRenderer = windshieldSkin.GetComponent<MeshRenderer>();
-            Material BackndowTextureinmaterial = WindshieldRenderer.material;                   //Load the textures into a material
+            Material SkinMaterial = WindshieldRenderer.material;                   //Load the textures into a material
             // Setting material replaces only slot 0, so the skin material overwrites the back
             // window's second material here, while slot 1 keeps the back window's first.
-            Windshield.transform.GetComponent<MeshRenderer>().material = BackndowTextureinmaterial;
-            windowRSkin.transform.GetComponent<MeshRenderer>().material = BackndowTextureinmaterial;
-            windowLSkin.transform.GetComponent<MeshRenderer>().material = BackndowTextureinmaterial;//Set the windows to them
+            Windshield.transform.GetComponent<MeshRenderer>().material = SkinMaterial;
+            windowRSkin.transform.GetComponent<MeshRenderer>().material = SkinMaterial;
+            windowLSkin.transform.GetComponent<MeshRenderer>().material = SkinMaterial;//Set the windows to them
             // This runs after parenting, so these values are relative to the collider the skin now
             // sits under.
             windshieldSkin.transform.localPosition = Vector3.zero;  //Position
